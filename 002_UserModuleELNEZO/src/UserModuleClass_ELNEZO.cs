@@ -3,7 +3,7 @@ namespace UserModule_ELNEZO
     using System;
     using Crestron.Logos.SplusLibrary;
     using Crestron.Logos.SplusObjects;
-    using Ixsavan_ACM200;
+    using BelraTro;
     using Crestron.SimplSharp; 
 
     public class UserModuleClass_ELNEZO : SplusObject
@@ -86,7 +86,7 @@ namespace UserModule_ELNEZO
                 
                 // Each instance adds its own handler, so a guest mode change raised by any ACM200
                 // drives GUESTMODEACTIVE on every instance of this module.
-                Ixsavan_ACM200.ACM200.GuestModeEvent  += new Ixsavan_ACM200.GuestModeEventHandler(ONGUESTMODEEVENT);
+                BelraTro.ACM200.GuestModeEvent  += new BelraTro.GuestModeEventHandler(ONGUESTMODEEVENT);
                 
                 
                 }
@@ -220,7 +220,7 @@ namespace UserModule_ELNEZO
     /// </summary>
     public void ONGUESTMODEEVENT ( object __sender__ )
         { 
-        Ixsavan_ACM200.GuestModeEventArgs args = (Ixsavan_ACM200.GuestModeEventArgs)__sender__;
+        BelraTro.GuestModeEventArgs args = (BelraTro.GuestModeEventArgs)__sender__;
         try
         {
             SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();

@@ -4,7 +4,7 @@ using Crestron.Logos.SplusLibrary;
 using Crestron.Logos.SplusObjects;
 using Crestron.SimplSharp;
 // Custom Classes
-using Blustream_ACM200;
+using BelraTro;
 
 namespace UserModule_BLUSTREAM_ACM200_RECEIVER
 {
@@ -168,7 +168,7 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                 // A guest session that becomes active on another receiver's ID is ignored, so this
                 // receiver's flag stays as it was. Any inactive notice, whatever its ID, clears
                 // GUESTMODEACTIVE here, because the write below copies Active regardless of ID.
-                if ( Functions.TestForTrue  ( (  Functions.BoolToInt ( eventArgs.ID != ID.Value ))  &&  Functions.BoolToInt ( eventArgs.Active == 1 ) ) ) 
+                if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt ( eventArgs.ID != ID.Value ))  &&  Functions.TestForTrue ( Functions.BoolToInt ( eventArgs.Active == 1 )) ) ) ) 
                     return;
                     
                 __context__.SourceCodeLine = 278;
@@ -269,8 +269,8 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                 STRETCH_FB  .Value = (ushort) ( eventArgs.Stretch ) ; 
                 // Convert from 0-3 to 0-270. This is a little hackiish, but using this until can determine Crestron API usage of analog TO string conversion methods
                 __context__.SourceCodeLine = 315;
-                // The device reports rotation as a step from 0 to 3, and these three checks map
-                // steps 1, 2 and 3 to 90, 180 and 270 degrees, matching the degree values that
+                // The device reports rotation as a step from 0 to 3, and these four checks map
+                // steps 0, 1, 2 and 3 to 0, 90, 180 and 270 degrees, matching the degree values that
                 // ROTATE accepts.
                 if ( Functions.TestForTrue  ( (  Functions.BoolToInt ( eventArgs.Rotate == 1 ))  ) ) 
                     ROTATE_FB  .Value = (ushort) ( 90 ) ; 
@@ -281,7 +281,8 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                 if ( Functions.TestForTrue  ( (  Functions.BoolToInt ( eventArgs.Rotate == 3 ))  ) ) 
                     ROTATE_FB  .Value = (ushort) ( 270 ) ; 
                 __context__.SourceCodeLine = 318;
-                ROTATE_FB  .Value = (ushort) ( eventArgs.Rotate ) ; 
+                if ( Functions.TestForTrue  ( (  Functions.BoolToInt ( eventArgs.Rotate == 0 ))  ) ) 
+                    ROTATE_FB  .Value = (ushort) ( 0 ) ; 
                 
             }
             finally { ObjectFinallyHandler(); }
@@ -772,7 +773,7 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                     // Only the exact values 0, 90, 180 and 270 are accepted. Anything else, such
                     // as 45, is rejected with a trace, and both the device and ROTATE_FB keep
                     // their previous values.
-                    if ( Functions.TestForTrue  ( (  Functions.BoolToInt (  Functions.TestForTrue  ( (  Functions.BoolToInt (  Functions.TestForTrue  ( (  Functions.BoolToInt (  Functions.TestForTrue  ( (  Functions.BoolToInt ( ROTATE  .UshortValue == 0 ))  )  ||  Functions.TestForTrue  ( (  Functions.BoolToInt ( ROTATE  .UshortValue == 90 ))  )  )  )  ||  Functions.TestForTrue  ( (  Functions.BoolToInt ( ROTATE  .UshortValue == 180 ))  )  )  )  ||  Functions.TestForTrue  ( (  Functions.BoolToInt ( ROTATE  .UshortValue == 270 ))  )  )  )  )  )  )  ) 
+                    if ( Functions.TestForTrue  ( (  Functions.BoolToInt (  Functions.TestForTrue  ( (  Functions.BoolToInt (  Functions.TestForTrue  ( (  Functions.BoolToInt (  Functions.TestForTrue  ( (  Functions.BoolToInt ( ROTATE  .UshortValue == 0 ))  )  ||  Functions.TestForTrue  ( (  Functions.BoolToInt ( ROTATE  .UshortValue == 90 ))  )  )  )  )  ||  Functions.TestForTrue  ( (  Functions.BoolToInt ( ROTATE  .UshortValue == 180 ))  )  )  )  )  ||  Functions.TestForTrue  ( (  Functions.BoolToInt ( ROTATE  .UshortValue == 270 ))  )  )  )  )  ) 
                         { 
                         __context__.SourceCodeLine = 258;
                         BLUSTREAM . Rotate ( (ushort)( ID  .Value ), (ushort)( ROTATE  .UshortValue )) ; 
@@ -824,6 +825,27 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                 }
                 catch (Exception e) { ObjectCatchHandler(e); }
                 finally { ObjectFinallyHandler( __ChangeEventInfo__ ); }
+                return this;
+                
+            }
+            
+        private object REBOOT_RECEVIER_OnPush_18 ( Object __EventInfo__ )
+        
+            { 
+            
+                SignalEventArgs __PushEventInfo__ = __EventInfo__ as SignalEventArgs;
+                try
+                {
+                    
+                    SplusExecutionContext __context__ = SplusThreadStartCode( __PushEventInfo__ );
+                    __context__.SourceCodeLine = 275;
+                    // Any type but 1 addresses a receiver, so this sends OUT<ID> RB.
+                    BLUSTREAM . Reboot ( (ushort)( 0 ), (ushort)( ID  .Value )) ; 
+                    
+                    
+                }
+                catch (Exception e) { ObjectCatchHandler(e); }
+                finally { ObjectFinallyHandler( __PushEventInfo__ ); }
                 return this;
                 
             }
@@ -1054,6 +1076,7 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
             RECEIVERRS232.OnSerialChange.Add( new InputChangeHandlerWrapper( RECEIVERRS232_OnChange_15, false ) );
             ROTATE.OnAnalogChange.Add( new InputChangeHandlerWrapper( ROTATE_OnChange_16, false ) );
             SCALER.OnAnalogChange.Add( new InputChangeHandlerWrapper( SCALER_OnChange_17, false ) );
+            REBOOT_RECEVIER.OnDigitalPush.Add( new InputChangeHandlerWrapper( REBOOT_RECEVIER_OnPush_18, false ) );
             _SplusNVRAM.PopulateCustomAttributeList( true );
             
             NVRAM = _SplusNVRAM;

@@ -48,7 +48,7 @@ namespace UserModule_BLUSTREAM_ACM200_TRANSMITTER
         Crestron.Logos.SplusObjects.StringOutput IP__DOLLAR__;
         Crestron.Logos.SplusObjects.StringOutput MAC_ADDR__DOLLAR__;
         Crestron.Logos.SplusObjects.StringOutput FEEDBACK;
-        Blustream_ACM200.ACM200 BLUSTREAM;
+        BelraTro.ACM200 BLUSTREAM;
         UShortParameter ID;
         /// <summary>
         /// These caches start empty and exist only to suppress repeat outputs; each holds at most
@@ -63,7 +63,7 @@ namespace UserModule_BLUSTREAM_ACM200_TRANSMITTER
         {
             // The sender is cast straight to the event-args type; an event raised with any other
             // type throws here.
-            Blustream_ACM200.GuestModeEventArgs __args__ = (Blustream_ACM200.GuestModeEventArgs) __sender__;
+            BelraTro.GuestModeEventArgs __args__ = (BelraTro.GuestModeEventArgs) __sender__;
             try
             {
                 SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
@@ -90,7 +90,7 @@ namespace UserModule_BLUSTREAM_ACM200_TRANSMITTER
         
     public void ONFEEDBACKEVENT (object __sender__)
         {
-        Blustream_ACM200.FeedbackEventArgs __args__ = (Blustream_ACM200.FeedbackEventArgs) __sender__;
+        BelraTro.FeedbackEventArgs __args__ = (BelraTro.FeedbackEventArgs) __sender__;
         try
         {
             SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
@@ -131,7 +131,7 @@ namespace UserModule_BLUSTREAM_ACM200_TRANSMITTER
         
     public void ONTRANSMITTEREVENT (object __sender__)
         {
-        Blustream_ACM200.TransmitterEventArgs __args__ = (Blustream_ACM200.TransmitterEventArgs) __sender__;
+        BelraTro.TransmitterEventArgs __args__ = (BelraTro.TransmitterEventArgs) __sender__;
         try
         {
             SplusExecutionContext __context__ = SplusSimplSharpDelegateThreadStartCode();
@@ -289,9 +289,9 @@ object REBOOT_TRANSMITTER_OnPush_4 ( Object __EventInfo__ )
     
         
         __context__.SourceCodeLine = 113;
-        // The first argument is fixed at 0 and the unit is selected by the second; the order
-        // differs from the other calls here, which pass the ID first.
-        BLUSTREAM . Reboot ( (ushort)0, ID .Value) ; 
+        // The first argument 1 selects a transmitter, so this sends IN<ID> RB; the unit is
+        // selected by the second, unlike the other calls here, which pass the ID first.
+        BLUSTREAM . Reboot ( (ushort)1, ID .Value) ; 
         
         
     }
@@ -420,15 +420,15 @@ public override object FunctionMain (  object __obj__ )
         __context__.SourceCodeLine = 194;
         // The three events are static on ACM200, so every transmitter module in the program
         // subscribes to the same events and each handler has to filter on its own ID.
-        try { g_criticalSection.Enter(); Blustream_ACM200.ACM200.GuestModeEvent += new Blustream_ACM200.GuestModeEventHandler ( ONGUESTMODEEVENT ) ; } finally { g_criticalSection.Leave(); }
+        try { g_criticalSection.Enter(); BelraTro.ACM200.GuestModeEvent += new BelraTro.GuestModeEventHandler ( ONGUESTMODEEVENT ) ; } finally { g_criticalSection.Leave(); }
         
         
         __context__.SourceCodeLine = 195;
-        try { g_criticalSection.Enter(); Blustream_ACM200.ACM200.FeedbackEvent += new Blustream_ACM200.FeedbackEventHandler ( ONFEEDBACKEVENT ) ; } finally { g_criticalSection.Leave(); }
+        try { g_criticalSection.Enter(); BelraTro.ACM200.FeedbackEvent += new BelraTro.FeedbackEventHandler ( ONFEEDBACKEVENT ) ; } finally { g_criticalSection.Leave(); }
         
         
         __context__.SourceCodeLine = 196;
-        try { g_criticalSection.Enter(); Blustream_ACM200.ACM200.TransmitterEvent += new Blustream_ACM200.TransmitterEventHandler ( ONTRANSMITTEREVENT ) ; } finally { g_criticalSection.Leave(); }
+        try { g_criticalSection.Enter(); BelraTro.ACM200.TransmitterEvent += new BelraTro.TransmitterEventHandler ( ONTRANSMITTEREVENT ) ; } finally { g_criticalSection.Leave(); }
         
         
         __context__.SourceCodeLine = 197;
@@ -525,7 +525,7 @@ public override object FunctionMain (  object __obj__ )
     {
         // Each module instance creates its own ACM200 object, while the events it listens to are
         // static and shared by all instances.
-        BLUSTREAM  = new Blustream_ACM200.ACM200();
+        BLUSTREAM  = new BelraTro.ACM200();
         
     }
     
