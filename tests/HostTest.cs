@@ -24,6 +24,9 @@ public abstract class HostTest
 
     static HostTest()
     {
+        // The device stand-in answers on this process's thread pool, where poll timers and
+        // guest-mode reads block threads while they wait for it.
+        ThreadPool.SetMinThreads(32, 32);
         ACM200Device.Start(Path.Combine(AppContext.BaseDirectory, "state.json"), line => _print(line));
     }
 

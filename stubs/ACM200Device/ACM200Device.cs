@@ -31,7 +31,16 @@ public static class ACM200Device
         Background(() =>
         {
             while (true)
-                Answer(http.GetContext(), statePath, print);
+            {
+                try
+                {
+                    Answer(http.GetContext(), statePath, print);
+                }
+                catch (HttpListenerException)
+                {
+                    // The client gave up before the answer.
+                }
+            }
         });
         Background(() =>
         {
