@@ -14,7 +14,7 @@ namespace Crestron.SimplSharp.Net.Http
 
     public class HttpHeaders
     {
-        public readonly Dictionary<string, string> Values = new Dictionary<string, string>();
+        internal readonly Dictionary<string, string> Values = new Dictionary<string, string>();
 
         public string ContentType { get; set; }
 
