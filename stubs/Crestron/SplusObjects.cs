@@ -327,20 +327,19 @@ namespace Crestron.Logos.SplusObjects
         }
     }
 
-    public class DigitalOutput : OutputSignal
+    /// <summary>
+    /// Shows a new value only when it differs from the one kept.
+    /// </summary>
+    public abstract class ChangingOutput<T> : OutputSignal
     {
-        private int _value;
+        private T _value;
 
-        public DigitalOutput(uint number, SplusObject owner)
-        {
-        }
-
-        public int Value
+        public T Value
         {
             get { return _value; }
             set
             {
-                if (value == _value)
+                if (EqualityComparer<T>.Default.Equals(value, _value))
                     return;
                 _value = value;
                 Show(value);
@@ -348,24 +347,17 @@ namespace Crestron.Logos.SplusObjects
         }
     }
 
-    public class AnalogOutput : OutputSignal
+    public class DigitalOutput : ChangingOutput<int>
     {
-        private ushort _value;
-
-        public AnalogOutput(uint number, SplusObject owner)
+        public DigitalOutput(uint number, SplusObject owner)
         {
         }
+    }
 
-        public ushort Value
+    public class AnalogOutput : ChangingOutput<ushort>
+    {
+        public AnalogOutput(uint number, SplusObject owner)
         {
-            get { return _value; }
-            set
-            {
-                if (value == _value)
-                    return;
-                _value = value;
-                Show(value);
-            }
         }
     }
 
