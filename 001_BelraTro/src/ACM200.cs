@@ -185,19 +185,19 @@ namespace BelraTro
         }
 
         /// <summary>
-        /// Send throws when a request fails, and that exception escapes the timer callback, because
-        /// only the event loop below is inside the try.
+        /// A failed request is logged below and ends this poll; the timer polls again next period.
         /// </summary>
         private void FetchState()
         {
             string url = string.Format("http://{0}/cgi-bin/getjson.cgi?json=mxsta", _ip);
-            string data = Send(url);
-
-            StateJSON State = JsonConvert.DeserializeObject<StateJSON>(data);
 
             // An exception from one handler stops delivery of the remaining devices for this poll.
             try
             {
+                string data = Send(url);
+
+                StateJSON State = JsonConvert.DeserializeObject<StateJSON>(data);
+
                 // Send Transmitter Data
                 foreach (var transmitter in State.@in)
                 {
@@ -224,34 +224,35 @@ namespace BelraTro
         {
             CrestronConsole.PrintLine("CMD: {0}", cmd);
 
-            // The command is inserted unescaped, so spaces and any CR/LF in it go into the URL as
-            // they stand.
-            string url = string.Format("http://{0}/cgi-bin/submit?cmd={1}", _ip, cmd);
+            // The command is escaped, so the controller gets it whole as the cmd value.
+            string url = string.Format("http://{0}/cgi-bin/submit?cmd={1}", _ip, Uri.EscapeDataString(cmd));
             CrestronConsole.PrintLine("URL: {0}", url);
 
             var resp = Send(url);
         }
 
         /// <summary>
-        /// Each request uses a new client with a 5 second timeout and no keep-alive. Every failure,
-        /// timeouts included, is rethrown with the same ArgumentException message, so the logged
-        /// text is the only real cause.
+        /// Each request uses a new client, released after it, with a 5 second timeout and no
+        /// keep-alive. Every failure, timeouts included, is rethrown with the same ArgumentException
+        /// message, so the logged text is the only real cause.
         /// </summary>
         private string Send(string url)
         {
             try
             {
-                var dispatcher = new HttpClient();
-                var request = new HttpClientRequest();
-                request.Header.ContentType = "application/json";
-                request.Header.SetHeaderValue("Accept", "application/json");
-                request.RequestType = RequestType.Get;
-                request.Url.Parse(url);
-                dispatcher.TimeoutEnabled = true;
-                dispatcher.Timeout = 5;
-                dispatcher.KeepAlive = false;
-                var response = dispatcher.Dispatch(request);
-                return response.ContentString;
+                using (var dispatcher = new HttpClient())
+                {
+                    var request = new HttpClientRequest();
+                    request.Header.ContentType = "application/json";
+                    request.Header.SetHeaderValue("Accept", "application/json");
+                    request.RequestType = RequestType.Get;
+                    request.Url.Parse(url);
+                    dispatcher.TimeoutEnabled = true;
+                    dispatcher.Timeout = 5;
+                    dispatcher.KeepAlive = false;
+                    var response = dispatcher.Dispatch(request);
+                    return response.ContentString;
+                }
             }
             catch (Exception ex)
             {
@@ -267,7 +268,7 @@ namespace BelraTro
         /// </summary>
         public void StartGuestMode(string type, int dev)
         {
-            SendCommand(string.Format("{0} {1} GUEST\r\n", type, dev));   
+            SendCommand(string.Format("{0} {1} GUEST", type, dev));   
             _client.ConnectToServer();
             CurrentGuestMode = new GuestModeEventArgs(type, dev, true);
 

@@ -299,9 +299,15 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                     
                     SplusExecutionContext __context__ = SplusThreadStartCode( __PushEventInfo__ );
                     __context__.SourceCodeLine = 143;
-                    // MODE indexes MODES directly, so it must be between 0 and 6. The seven
-                    // entries are filled in FunctionMain, in the same order as the switch cases
-                    // below.
+                    // MODE indexes MODES directly, so it must be between 0 and 6; a larger MODE is
+                    // rejected with a trace and sends nothing. The seven entries are filled in
+                    // FunctionMain, in the same order as the switch cases below.
+                    if ( Functions.TestForTrue  ( (  Functions.BoolToInt ( MODE  .UshortValue > 6 ))  ) ) 
+                        {
+                        Trace( "Invalid value for mode. Must be between 0 and 6"); 
+                        return this; 
+                        }
+                    
                     Trace ( "JOIN:: trans: {0:d}, recv: {1:d}, mode: {2}", TRANSMITTER  .UshortValue, ID  .Value, MODES [ MODE  .UshortValue ]) ; 
                     
                     __context__.SourceCodeLine = 145;
@@ -325,8 +331,8 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                     switch ( MODE  .UshortValue ) 
                     
                         { 
-                        // Cases 0 to 6 line up with MODES[0] to MODES[6]. A mode with no case
-                        // still sends a Join but leaves every SWITCH output unchanged.
+                        // Cases 0 to 6 line up with MODES[0] to MODES[6], the only modes that
+                        // reach here.
                         case ( 0 ) :
                             
                             { 

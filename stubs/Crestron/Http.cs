@@ -54,7 +54,7 @@ namespace Crestron.SimplSharp.Net.Http
         public string ContentString { get; set; }
     }
 
-    public class HttpClient
+    public class HttpClient : IDisposable
     {
         public bool TimeoutEnabled { get; set; }
 
@@ -82,6 +82,13 @@ namespace Crestron.SimplSharp.Net.Http
                     return new HttpClientResponse { ContentString = reader.ReadToEnd() };
                 }
             }
+        }
+
+        /// <summary>
+        /// Dispatch releases what it opens, so nothing is held here.
+        /// </summary>
+        public void Dispose()
+        {
         }
     }
 }
