@@ -176,7 +176,7 @@ namespace BelraTro
         /// </summary>
         private string GetState(ushort state)
         {
-            return string.Format("{0}", (state == 1) ? "ON" : "OFF");
+            return (state == 1) ? "ON" : "OFF";
         }
 
         private void Poll(object sender)
@@ -228,7 +228,7 @@ namespace BelraTro
             string url = string.Format("http://{0}/cgi-bin/submit?cmd={1}", _ip, Uri.EscapeDataString(cmd));
             CrestronConsole.PrintLine("URL: {0}", url);
 
-            var resp = Send(url);
+            Send(url);
         }
 
         /// <summary>
@@ -331,7 +331,7 @@ namespace BelraTro
         {
             SendCommand(string.Format("{0} {1} GUEST", type, dev));
             SendCommand(string.Format("{0}", data));
-            SendCommand(string.Format("CLOSEACMGUEST"));
+            SendCommand("CLOSEACMGUEST");
         }
 
         public void RS232Settings(string type, ushort dev, string state, string baud, string bits)
