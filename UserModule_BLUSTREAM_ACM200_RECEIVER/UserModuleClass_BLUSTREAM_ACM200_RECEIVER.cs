@@ -174,7 +174,7 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                 __context__.SourceCodeLine = 278;
                 // Active is copied straight to the digital output, so any non-zero value reads as
                 // high.
-                GUESTMODEACTIVE  .Value = (ushort) ( eventArgs.Active ) ;
+                GUESTMODEACTIVE  .Value = eventArgs.Active ;
                 
                 
             }
@@ -242,47 +242,47 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                 __context__.SourceCodeLine = 300;
                 // The route for every signal type is reported together, so after this report the
                 // outputs reflect the device rather than the locally set values.
-                SWITCHALL  .Value = (ushort) ( eventArgs.SwitchAll ) ; 
+                SWITCHALL  .Value = eventArgs.SwitchAll ; 
                 __context__.SourceCodeLine = 301;
-                SWITCHVIDEO  .Value = (ushort) ( eventArgs.SwitchVideo ) ; 
+                SWITCHVIDEO  .Value = eventArgs.SwitchVideo ; 
                 __context__.SourceCodeLine = 302;
-                SWITCHAUDIO  .Value = (ushort) ( eventArgs.SwitchAudio ) ; 
+                SWITCHAUDIO  .Value = eventArgs.SwitchAudio ; 
                 __context__.SourceCodeLine = 303;
-                SWITCHIR  .Value = (ushort) ( eventArgs.SwitchIR ) ; 
+                SWITCHIR  .Value = eventArgs.SwitchIR ; 
                 __context__.SourceCodeLine = 304;
-                SWITCHRS232  .Value = (ushort) ( eventArgs.SwitchRS232 ) ; 
+                SWITCHRS232  .Value = eventArgs.SwitchRS232 ; 
                 __context__.SourceCodeLine = 305;
-                SWITCHUSB  .Value = (ushort) ( eventArgs.SwitchUSB ) ; 
+                SWITCHUSB  .Value = eventArgs.SwitchUSB ; 
                 __context__.SourceCodeLine = 306;
-                SWITCHCEC  .Value = (ushort) ( eventArgs.SwitchCEC ) ; 
+                SWITCHCEC  .Value = eventArgs.SwitchCEC ; 
                 __context__.SourceCodeLine = 307;
-                FASTSWITCHING_FB  .Value = (ushort) ( eventArgs.FastSwitching ) ; 
+                FASTSWITCHING_FB  .Value = eventArgs.FastSwitching ; 
                 __context__.SourceCodeLine = 308;
-                HDR_FB  .Value = (ushort) ( eventArgs.HDR ) ; 
+                HDR_FB  .Value = eventArgs.HDR ; 
                 __context__.SourceCodeLine = 309;
-                HDCP_MANAGE_FB  .Value = (ushort) ( eventArgs.HDCPManagement ) ; 
+                HDCP_MANAGE_FB  .Value = eventArgs.HDCPManagement ; 
                 __context__.SourceCodeLine = 310;
-                MATRIX_MODE_FB  .Value = (ushort) ( eventArgs.MatrixMode ) ; 
+                MATRIX_MODE_FB  .Value = eventArgs.MatrixMode ; 
                 __context__.SourceCodeLine = 311;
-                VIDEO_WALL_FB  .Value = (ushort) ( eventArgs.VideoWall ) ; 
+                VIDEO_WALL_FB  .Value = eventArgs.VideoWall ; 
                 __context__.SourceCodeLine = 312;
-                STRETCH_FB  .Value = (ushort) ( eventArgs.Stretch ) ; 
+                STRETCH_FB  .Value = eventArgs.Stretch ; 
                 // Convert from 0-3 to 0-270. This is a little hackiish, but using this until can determine Crestron API usage of analog TO string conversion methods
                 __context__.SourceCodeLine = 315;
                 // The device reports rotation as a step from 0 to 3, and these four checks map
                 // steps 0, 1, 2 and 3 to 0, 90, 180 and 270 degrees, matching the degree values that
                 // ROTATE accepts.
                 if ( Functions.TestForTrue  ( (  Functions.BoolToInt ( eventArgs.Rotate == 1 ))  ) ) 
-                    ROTATE_FB  .Value = (ushort) ( 90 ) ; 
+                    ROTATE_FB  .Value = 90 ; 
                 __context__.SourceCodeLine = 316;
                 if ( Functions.TestForTrue  ( (  Functions.BoolToInt ( eventArgs.Rotate == 2 ))  ) ) 
-                    ROTATE_FB  .Value = (ushort) ( 180 ) ; 
+                    ROTATE_FB  .Value = 180 ; 
                 __context__.SourceCodeLine = 317;
                 if ( Functions.TestForTrue  ( (  Functions.BoolToInt ( eventArgs.Rotate == 3 ))  ) ) 
-                    ROTATE_FB  .Value = (ushort) ( 270 ) ; 
+                    ROTATE_FB  .Value = 270 ; 
                 __context__.SourceCodeLine = 318;
                 if ( Functions.TestForTrue  ( (  Functions.BoolToInt ( eventArgs.Rotate == 0 ))  ) ) 
-                    ROTATE_FB  .Value = (ushort) ( 0 ) ; 
+                    ROTATE_FB  .Value = 0 ; 
                 
             }
             finally { ObjectFinallyHandler(); }
@@ -315,13 +315,13 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                     if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( AUTOMATRIXMODE  .Value == 1 ))) ) 
                         { 
                         __context__.SourceCodeLine = 146;
-                        BLUSTREAM . SetMode ( (ushort)( ID  .Value ), "MX") ; 
+                        BLUSTREAM . SetMode ( ID  .Value, "MX") ; 
                         } 
                     
                     __context__.SourceCodeLine = 148;
                     // The mode string chooses which signal type is routed. Example: MODE 1 sends
                     // MODES[1], "VFR", and updates only SWITCHVIDEO below.
-                    BLUSTREAM . Join ( (ushort)( ID  .Value ), (ushort)( TRANSMITTER  .UshortValue ), MODES [ MODE  .UshortValue ].ToString()) ; 
+                    BLUSTREAM . Join ( ID  .Value, TRANSMITTER  .UshortValue, MODES [ MODE  .UshortValue ].ToString()) ; 
                     // Assign values
                     
                     __context__.SourceCodeLine = 150;
@@ -337,7 +337,7 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                             
                             { 
                             __context__.SourceCodeLine = 153;
-                            SWITCHALL  .Value = (ushort) ( TRANSMITTER  .UshortValue ) ; 
+                            SWITCHALL  .Value = TRANSMITTER  .UshortValue ; 
                             __context__.SourceCodeLine = 154;
                             break ; 
                             } 
@@ -346,7 +346,7 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                             
                             { 
                             __context__.SourceCodeLine = 155;
-                            SWITCHVIDEO  .Value = (ushort) ( TRANSMITTER  .UshortValue ) ; 
+                            SWITCHVIDEO  .Value = TRANSMITTER  .UshortValue ; 
                             __context__.SourceCodeLine = 156;
                             break ; 
                             } 
@@ -355,7 +355,7 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                             
                             { 
                             __context__.SourceCodeLine = 157;
-                            SWITCHAUDIO  .Value = (ushort) ( TRANSMITTER  .UshortValue ) ; 
+                            SWITCHAUDIO  .Value = TRANSMITTER  .UshortValue ; 
                             __context__.SourceCodeLine = 158;
                             break ; 
                             } 
@@ -364,7 +364,7 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                             
                             { 
                             __context__.SourceCodeLine = 159;
-                            SWITCHIR  .Value = (ushort) ( TRANSMITTER  .UshortValue ) ; 
+                            SWITCHIR  .Value = TRANSMITTER  .UshortValue ; 
                             __context__.SourceCodeLine = 160;
                             break ; 
                             } 
@@ -373,7 +373,7 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                             
                             { 
                             __context__.SourceCodeLine = 161;
-                            SWITCHRS232  .Value = (ushort) ( TRANSMITTER  .UshortValue ) ; 
+                            SWITCHRS232  .Value = TRANSMITTER  .UshortValue ; 
                             __context__.SourceCodeLine = 162;
                             break ; 
                             } 
@@ -382,7 +382,7 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                             
                             { 
                             __context__.SourceCodeLine = 163;
-                            SWITCHUSB  .Value = (ushort) ( TRANSMITTER  .UshortValue ) ; 
+                            SWITCHUSB  .Value = TRANSMITTER  .UshortValue ; 
                             __context__.SourceCodeLine = 164;
                             break ; 
                             } 
@@ -391,7 +391,7 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                             
                             { 
                             __context__.SourceCodeLine = 165;
-                            SWITCHCEC  .Value = (ushort) ( TRANSMITTER  .UshortValue ) ; 
+                            SWITCHCEC  .Value = TRANSMITTER  .UshortValue ; 
                             __context__.SourceCodeLine = 166;
                             break ; 
                             } 
@@ -421,7 +421,7 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                     __context__.SourceCodeLine = 170;
                     // The level of RECEIVER_CEC is passed on, so rising and falling edges both
                     // send a command: 1 when the input goes high and 0 when it goes low.
-                    BLUSTREAM . CEC ( "OUT", (ushort)( ID  .Value ), (ushort)( RECEIVER_CEC  .Value )) ; 
+                    BLUSTREAM . CEC ( "OUT", ID  .Value, (ushort)( RECEIVER_CEC  .Value )) ; 
                     
                     
                 }
@@ -444,9 +444,9 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                     // The feedback below is set as soon as the command is sent, without waiting
                     // for the device. The next receiver report overwrites it with the device's
                     // actual state.
-                    BLUSTREAM . FastSwitching ( (ushort)( ID  .Value ), (ushort)( 1 )) ; 
+                    BLUSTREAM . FastSwitching ( ID  .Value, 1) ; 
                     __context__.SourceCodeLine = 175;
-                    FASTSWITCHING_FB  .Value = (ushort) ( 1 ) ; 
+                    FASTSWITCHING_FB  .Value = 1 ; 
                     
                     
                 }
@@ -466,9 +466,9 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                     
                     SplusExecutionContext __context__ = SplusThreadStartCode( __PushEventInfo__ );
                     __context__.SourceCodeLine = 179;
-                    BLUSTREAM . FastSwitching ( (ushort)( ID  .Value ), (ushort)( 0 )) ; 
+                    BLUSTREAM . FastSwitching ( ID  .Value, 0) ; 
                     __context__.SourceCodeLine = 180;
-                    FASTSWITCHING_FB  .Value = (ushort) ( 0 ) ; 
+                    FASTSWITCHING_FB  .Value = 0 ; 
                     
                     
                 }
@@ -488,9 +488,9 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                     
                     SplusExecutionContext __context__ = SplusThreadStartCode( __PushEventInfo__ );
                     __context__.SourceCodeLine = 184;
-                    BLUSTREAM . HDR ( (ushort)( ID  .Value ), (ushort)( 1 )) ; 
+                    BLUSTREAM . HDR ( ID  .Value, 1) ; 
                     __context__.SourceCodeLine = 185;
-                    HDR_FB  .Value = (ushort) ( 1 ) ; 
+                    HDR_FB  .Value = 1 ; 
                     
                     
                 }
@@ -510,9 +510,9 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                     
                     SplusExecutionContext __context__ = SplusThreadStartCode( __PushEventInfo__ );
                     __context__.SourceCodeLine = 189;
-                    BLUSTREAM . HDR ( (ushort)( ID  .Value ), (ushort)( 0 )) ; 
+                    BLUSTREAM . HDR ( ID  .Value, 0) ; 
                     __context__.SourceCodeLine = 190;
-                    HDR_FB  .Value = (ushort) ( 0 ) ; 
+                    HDR_FB  .Value = 0 ; 
                     
                     
                 }
@@ -532,9 +532,9 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                     
                     SplusExecutionContext __context__ = SplusThreadStartCode( __PushEventInfo__ );
                     __context__.SourceCodeLine = 194;
-                    BLUSTREAM . Stretch ( (ushort)( ID  .Value ), (ushort)( 1 )) ; 
+                    BLUSTREAM . Stretch ( ID  .Value, 1) ; 
                     __context__.SourceCodeLine = 195;
-                    STRETCH_FB  .Value = (ushort) ( 1 ) ; 
+                    STRETCH_FB  .Value = 1 ; 
                     
                     
                 }
@@ -554,9 +554,9 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                     
                     SplusExecutionContext __context__ = SplusThreadStartCode( __PushEventInfo__ );
                     __context__.SourceCodeLine = 199;
-                    BLUSTREAM . Stretch ( (ushort)( ID  .Value ), (ushort)( 0 )) ; 
+                    BLUSTREAM . Stretch ( ID  .Value, 0) ; 
                     __context__.SourceCodeLine = 200;
-                    STRETCH_FB  .Value = (ushort) ( 0 ) ; 
+                    STRETCH_FB  .Value = 0 ; 
                     
                     
                 }
@@ -576,9 +576,9 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                     
                     SplusExecutionContext __context__ = SplusThreadStartCode( __PushEventInfo__ );
                     __context__.SourceCodeLine = 204;
-                    BLUSTREAM . HDCP_Manage ( (ushort)( ID  .Value ), (ushort)( 1 )) ; 
+                    BLUSTREAM . HDCP_Manage ( ID  .Value, 1) ; 
                     __context__.SourceCodeLine = 205;
-                    HDCP_MANAGE_FB  .Value = (ushort) ( 1 ) ; 
+                    HDCP_MANAGE_FB  .Value = 1 ; 
                     
                     
                 }
@@ -598,9 +598,9 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                     
                     SplusExecutionContext __context__ = SplusThreadStartCode( __PushEventInfo__ );
                     __context__.SourceCodeLine = 209;
-                    BLUSTREAM . HDCP_Manage ( (ushort)( ID  .Value ), (ushort)( 0 )) ; 
+                    BLUSTREAM . HDCP_Manage ( ID  .Value, 0) ; 
                     __context__.SourceCodeLine = 210;
-                    HDCP_MANAGE_FB  .Value = (ushort) ( 0 ) ; 
+                    HDCP_MANAGE_FB  .Value = 0 ; 
                     
                     
                 }
@@ -622,7 +622,7 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                     __context__.SourceCodeLine = 214;
                     // This command has no local feedback. MATRIX_MODE_FB and VIDEO_WALL_FB change
                     // only when a receiver report arrives.
-                    BLUSTREAM . SetMode ( (ushort)( ID  .Value ), "MX") ; 
+                    BLUSTREAM . SetMode ( ID  .Value, "MX") ; 
                     
                     
                 }
@@ -642,7 +642,7 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                     
                     SplusExecutionContext __context__ = SplusThreadStartCode( __PushEventInfo__ );
                     __context__.SourceCodeLine = 218;
-                    BLUSTREAM . SetMode ( (ushort)( ID  .Value ), "VW") ; 
+                    BLUSTREAM . SetMode ( ID  .Value, "VW") ; 
                     
                     
                 }
@@ -670,17 +670,17 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( AUTOMATRIXMODE  .Value == 1 ))) ) 
                             { 
                             __context__.SourceCodeLine = 226;
-                            BLUSTREAM . SetMode ( (ushort)( ID  .Value ), "MX") ; 
+                            BLUSTREAM . SetMode ( ID  .Value, "MX") ; 
                             } 
                         
                         __context__.SourceCodeLine = 228;
                         // AutoJoin always routes with MODES[0], "FR", whatever MODE is set to.
                         // That is why only SWITCHALL is updated below.
-                        BLUSTREAM . Join ( (ushort)( ID  .Value ), (ushort)( TRANSMITTER  .UshortValue ), MODES [ 0 ].ToString()) ; 
+                        BLUSTREAM . Join ( ID  .Value, TRANSMITTER  .UshortValue, MODES [ 0 ].ToString()) ; 
                             // We are only allowing transmitter switch all when in AutoJoin unless there is a better use case
                             
                         __context__.SourceCodeLine = 229;
-                        SWITCHALL  .Value = (ushort) ( TRANSMITTER  .UshortValue ) ; 
+                        SWITCHALL  .Value = TRANSMITTER  .UshortValue ; 
                         } 
                     
                     
@@ -704,7 +704,7 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                     // The guest session is opened for this receiver's ID, with "OUT" marking it as
                     // a receiver. GUESTMODEACTIVE follows only after the library raises
                     // GuestModeEvent.
-                    BLUSTREAM . StartGuestMode ( "OUT", (int)( ID  .Value )) ; 
+                    BLUSTREAM . StartGuestMode ( "OUT", ID  .Value) ; 
                     
                     
                 }
@@ -782,9 +782,9 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                     if ( Functions.TestForTrue  ( (  Functions.BoolToInt (  Functions.TestForTrue  ( (  Functions.BoolToInt (  Functions.TestForTrue  ( (  Functions.BoolToInt (  Functions.TestForTrue  ( (  Functions.BoolToInt ( ROTATE  .UshortValue == 0 ))  )  ||  Functions.TestForTrue  ( (  Functions.BoolToInt ( ROTATE  .UshortValue == 90 ))  )  )  )  )  ||  Functions.TestForTrue  ( (  Functions.BoolToInt ( ROTATE  .UshortValue == 180 ))  )  )  )  )  ||  Functions.TestForTrue  ( (  Functions.BoolToInt ( ROTATE  .UshortValue == 270 ))  )  )  )  )  ) 
                         { 
                         __context__.SourceCodeLine = 258;
-                        BLUSTREAM . Rotate ( (ushort)( ID  .Value ), (ushort)( ROTATE  .UshortValue )) ; 
+                        BLUSTREAM . Rotate ( ID  .Value, ROTATE  .UshortValue) ; 
                         __context__.SourceCodeLine = 259;
-                        ROTATE_FB  .Value = (ushort) ( ROTATE  .UshortValue ) ; 
+                        ROTATE_FB  .Value = ROTATE  .UshortValue ; 
                         } 
                     
                     else 
@@ -822,9 +822,9 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                     else 
                         {
                         __context__.SourceCodeLine = 270;
-                        BLUSTREAM . Scaler ( (ushort)( ID  .Value ), (ushort)( SCALER  .UshortValue )) ; 
+                        BLUSTREAM . Scaler ( ID  .Value, SCALER  .UshortValue) ; 
                         __context__.SourceCodeLine = 271;
-                        SCALER_FB  .Value = (ushort) ( SCALER  .UshortValue ) ; 
+                        SCALER_FB  .Value = SCALER  .UshortValue ; 
                         }
                     
                     
@@ -846,7 +846,7 @@ namespace UserModule_BLUSTREAM_ACM200_RECEIVER
                     SplusExecutionContext __context__ = SplusThreadStartCode( __PushEventInfo__ );
                     __context__.SourceCodeLine = 275;
                     // Any type but 1 addresses a receiver, so this sends OUT<ID> RB.
-                    BLUSTREAM . Reboot ( (ushort)( 0 ), (ushort)( ID  .Value )) ; 
+                    BLUSTREAM . Reboot ( 0, ID  .Value) ; 
                     
                     
                 }

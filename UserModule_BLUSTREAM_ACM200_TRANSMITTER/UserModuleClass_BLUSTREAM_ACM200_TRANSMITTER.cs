@@ -81,7 +81,7 @@ namespace UserModule_BLUSTREAM_ACM200_TRANSMITTER
                 
                 __context__.SourceCodeLine = 145;
                 // Active is passed through as given, so any non-zero value drives the output high.
-                GUESTMODEACTIVE  .Value = (int) ( __args__.Active ) ; 
+                GUESTMODEACTIVE  .Value = __args__.Active ; 
                 
             }
             finally { ObjectFinallyHandler(); }
@@ -291,7 +291,7 @@ object REBOOT_TRANSMITTER_OnPush_4 ( Object __EventInfo__ )
         __context__.SourceCodeLine = 113;
         // The first argument 1 selects a transmitter, so this sends IN<ID> RB; the unit is
         // selected by the second, unlike the other calls here, which pass the ID first.
-        BLUSTREAM . Reboot ( (ushort)1, ID .Value) ; 
+        BLUSTREAM . Reboot ( 1, ID .Value) ; 
         
         
     }
@@ -322,7 +322,7 @@ object EDID_OnChange_5 ( Object __EventInfo__ )
         else 
             {
             __context__.SourceCodeLine = 120;
-            BLUSTREAM . EDID ( ID .Value , (ushort)( EDID  .UshortValue )) ; 
+            BLUSTREAM . EDID ( ID .Value , EDID  .UshortValue) ; 
             }
         
         
@@ -345,7 +345,7 @@ object GUESTTRANSMITTERSTART_OnPush_6 ( Object __EventInfo__ )
         __context__.SourceCodeLine = 127;
         // Guest mode is started for this unit only; its active state comes back later through
         // ONGUESTMODEEVENT rather than being set here.
-        BLUSTREAM . StartGuestMode ("IN",  (int)( ID .Value )) ; 
+        BLUSTREAM . StartGuestMode ("IN",  ID .Value) ; 
         
         
     }

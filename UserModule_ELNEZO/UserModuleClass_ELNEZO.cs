@@ -102,7 +102,7 @@ namespace UserModule_ELNEZO
                 __context__.SourceCodeLine = 133;
                 // POLLTIME is passed as the polling interval; its unit is whatever ACM200.init
                 // expects.
-                IXSAVAN . init ( IP_ADDRESS.ToString() ,  (ushort) ( POLLTIME.Value )) ; 
+                IXSAVAN . init ( IP_ADDRESS.ToString() ,  POLLTIME.Value) ; 
                 
                 
             }
@@ -153,7 +153,7 @@ namespace UserModule_ELNEZO
             else 
                 { 
                 __context__.SourceCodeLine = 102;
-                IXSAVAN . VideoWall ( (ushort)( VIDEOWALL.UshortValue ) ,  (ushort)( VIDEOWALLCONFIG.UshortValue )) ; 
+                IXSAVAN . VideoWall ( VIDEOWALL.UshortValue ,  VIDEOWALLCONFIG.UshortValue) ; 
                 } 
             
             
@@ -184,7 +184,7 @@ namespace UserModule_ELNEZO
             else 
                 { 
                 __context__.SourceCodeLine = 109;
-                IXSAVAN . VideoWallGroup ( (ushort)( VIDEOWALL.UshortValue ) ,  (ushort)( VIDEOWALLCONFIG.UshortValue ) ,  VIDEOWALLGROUP.ToString() ,  (ushort)( VIDEOWALLTRANSMITTER.UshortValue )) ; 
+                IXSAVAN . VideoWallGroup ( VIDEOWALL.UshortValue ,  VIDEOWALLCONFIG.UshortValue ,  VIDEOWALLGROUP.ToString() ,  VIDEOWALLTRANSMITTER.UshortValue) ; 
                 } 
             
             
@@ -227,7 +227,7 @@ namespace UserModule_ELNEZO
             __context__.SourceCodeLine = 119;
             // Drives the output from the device's reported state; the output has no other writer
             // in this module.
-            GUESTMODEACTIVE  .Value = (ushort) ( args.Active ) ; 
+            GUESTMODEACTIVE  .Value = args.Active ; 
             
             
         }
